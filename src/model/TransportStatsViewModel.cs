@@ -2,7 +2,6 @@ using Zalrador.Core.Data.Models;
 using Zalrador.Core.Services.Vehicle;
 using Zalrador.Core.Services.Vehicles;
 using ZalraDor.Utility.Const;
-using ZalraDor.Utility.models;
 using System.Collections.Generic;
 
 namespace ZalraDor.Utility.model

@@ -25,9 +25,9 @@ namespace ZalraDor.Utility.service
       {
         switch (vehiclesType)
         {
-          // Auto and Veicolo share the car store; only Moto uses the motorcycle store.
+          // Auto and Vic share the car store; only Moto uses the motorcycle store.
           case Const.VehiclesType.Auto:
-          case Const.VehiclesType.Veicolo:
+          case Const.VehiclesType.Vic:
             return _vehicleImageService.VehicleImage(vehicleid, order, sizeVersion);
           case Const.VehiclesType.Moto:
             return _motorCycleImageService.VehicleImage(vehicleid, order, sizeVersion);
@@ -43,7 +43,7 @@ namespace ZalraDor.Utility.service
         switch (vehiclesType)
         {
           case Const.VehiclesType.Auto:
-          case Const.VehiclesType.Veicolo:
+          case Const.VehiclesType.Vic:
             // The result from either store is wrapped in TransportImage, so callers get one type
             // whichever store served it.
             return new TransportImage(_vehicleImageService.VehicleImageInfo(vehicleid, order, sizeVersion));
@@ -61,7 +61,7 @@ namespace ZalraDor.Utility.service
         switch (vehiclesType)
         {
           case Const.VehiclesType.Auto:
-          case Const.VehiclesType.Veicolo:
+          case Const.VehiclesType.Vic:
             return _vehicleImageService.VehicleImageSizeAsString(vehicleid, order, sizeVersion);
           case Const.VehiclesType.Moto:
             return _motorCycleImageService.VehicleImageSizeAsString(vehicleid, order, sizeVersion);

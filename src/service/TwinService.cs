@@ -3,7 +3,6 @@ using Zalrador.Core.Interfaces;
 using Zalrador.Core.Services.Financial;
 using Zalrador.Core.Services.Vehicles;
 using ZalraDor.Utility.Const;
-using ZalraDor.Utility.models;
 using System.Collections.Generic;
 using System.Linq;
 
