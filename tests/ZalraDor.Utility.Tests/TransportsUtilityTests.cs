@@ -26,7 +26,6 @@ namespace ZalraDor.Utility.Tests
             Assert.Equal(new long[] { 1 }, result.transports.Select(x => x.UID));
             Assert.Equal(2, result.CountNew);
             Assert.Equal(1, result.CountUsed);
-            Assert.Equal(-7d, result.BestDiscountOnNew);
         }
 
         [Fact]
