@@ -197,7 +197,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.IsYoungDriverFit : (Boolean?) null;
+                return _vehicle != null ? _vehicle.IsYoungDriverFit : null;
             }
         }
 
@@ -238,7 +238,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.IsEnabledForTraders : (Boolean?)null;
+                return _vehicle != null ? _vehicle.IsEnabledForTraders : null;
             }
         }
 
@@ -256,7 +256,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.Seats : (Int32?) null;
+                return _vehicle != null ? _vehicle.Seats : null;
             }
         }
 
@@ -467,7 +467,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.rata : (Double?)null;
+                return _vehicle != null ? _vehicle.rata : null;
             }
         }
         [NotMapped]
@@ -475,28 +475,28 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.anticipo : (Double?)null;
+                return _vehicle != null ? _vehicle.anticipo : null;
             }
         }
         public Int32? DaysOfStorage
         {
             get
             {
-                return _vehicle != null ? _vehicle.DaysOfStorage : (Int32?)null;
+                return _vehicle != null ? _vehicle.DaysOfStorage : null;
             }
         }
         public Int32? AlternativeCodConc
         {
             get
             {
-                return _vehicle != null ? _vehicle.AlternativeCodConc : (Int32?)null;
+                return _vehicle != null ? _vehicle.AlternativeCodConc : null;
             }
         }
         public double? Longitude
         {
             get
             {
-                return _vehicle != null ? _vehicle.Longitude : (Double?)null;
+                return _vehicle != null ? _vehicle.Longitude : null;
             }
         }
 
@@ -504,13 +504,13 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.Latitude : (Double?)null;
+                return _vehicle != null ? _vehicle.Latitude : null;
             }
         }
         [NotMapped]
         public Double? DistanceFromATarget
         {
-            get { return _vehicle != null ? _vehicle.DistanceFromATarget : (Double?)null; }
+            get { return _vehicle != null ? _vehicle.DistanceFromATarget : null; }
         }
 
         [NotMapped]
@@ -527,21 +527,21 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.LoanTerm : (Int32?)null;
+                return _vehicle != null ? _vehicle.LoanTerm : null;
             }
         }
         public Double? MonthlyPayment
         {
             get
             {
-                return _vehicle != null ? _vehicle.MonthlyPayment : (Double?)null;
+                return _vehicle != null ? _vehicle.MonthlyPayment : null;
             }
         }
         public Double? VFG
         {
             get
             {
-                return _vehicle != null ? _vehicle.VFG : (Double?)null;
+                return _vehicle != null ? _vehicle.VFG : null;
             }
         }
         [NotMapped]
@@ -556,7 +556,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.TAEG : (double?)null;
+                return _vehicle != null ? _vehicle.TAEG : null;
             }
         }
 
@@ -564,7 +564,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.Advance : (Double?)null;
+                return _vehicle != null ? _vehicle.Advance : null;
             }
         }
         public String PriceFinanziamentoLabel
@@ -578,7 +578,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.PriceFinanziamento : (Double?)null;
+                return _vehicle != null ? _vehicle.PriceFinanziamento : null;
             }
         }
         [NotMapped]
@@ -600,14 +600,14 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.RetailPriceSecondaryDiscount : (Double?)null;
+                return _vehicle != null ? _vehicle.RetailPriceSecondaryDiscount : null;
             }
         }
         public Double? RetailPricePrimaryDiscount
         {
             get
             {
-                return _vehicle != null ? _vehicle.RetailPricePrimaryDiscount : (Double?)null;
+                return _vehicle != null ? _vehicle.RetailPricePrimaryDiscount : null;
             }
         }
         public String TermsOfSale
@@ -621,7 +621,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.OptionalPrice : (Double?)null;
+                return _vehicle != null ? _vehicle.OptionalPrice : null;
             }
         }
         public Double? RetailPrice
@@ -645,7 +645,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.TAN : (Double?)null;
+                return _vehicle != null ? _vehicle.TAN : null;
             }
         }
         public String Sottotitolo
@@ -659,7 +659,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.Doors : (Int32?)null;
+                return _vehicle != null ? _vehicle.Doors : null;
             }
         }
         public Single? CilynderCapacity
@@ -708,7 +708,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.IsPromoVetrina : (Boolean?)null;
+                return _vehicle != null ? _vehicle.IsPromoVetrina : null;
             }
         }
         /// <summary>
@@ -727,21 +727,21 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.PricePermutaFinanziamento : (Double?)null;
+                return _vehicle != null ? _vehicle.PricePermutaFinanziamento : null;
             }
         }
         public Double? PricePermuta
         {
             get
             {
-                return _vehicle != null ? _vehicle.PricePermuta : (Double?)null;
+                return _vehicle != null ? _vehicle.PricePermuta : null;
             }
         }
         public Double? SalePriceDb
         {
             get
             {
-                return _vehicle != null ? _vehicle.SalePriceDb : (Double?)null;
+                return _vehicle != null ? _vehicle.SalePriceDb : null;
             }
         }
         public String Cilynders
@@ -956,7 +956,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.NumPhoto : (Int32?)null;
+                return _vehicle != null ? _vehicle.NumPhoto : null;
             }
         }
         public Boolean HasPhoto
@@ -1054,7 +1054,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.LocationID : (Int32?)null;
+                return _vehicle != null ? _vehicle.LocationID : null;
             }
         }
 
@@ -1125,7 +1125,7 @@ namespace ZalraDor.Utility.model
                     // month outside 1 to 12 makes the DateTime constructor throw.
                     return _vehicle.RegistrationYear.GetValueOrDefault() != 0 && _vehicle.RegistrationMonth.GetValueOrDefault() != 0
                         ? new DateTime((Int32)_vehicle.RegistrationYear.Value, (Int32)_vehicle.RegistrationMonth.Value, 1)
-                        : (DateTime?) null;
+                        : null;
                 }
                 else
                 {
@@ -1156,7 +1156,7 @@ namespace ZalraDor.Utility.model
         {
             get
             {
-                return _vehicle != null ? _vehicle.WebPrice : (Double?)null;
+                return _vehicle != null ? _vehicle.WebPrice : null;
             }
         }
 
