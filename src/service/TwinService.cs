@@ -37,7 +37,7 @@ namespace ZalraDor.Utility.service
             }
             return _vehicleService.GetPathSegmentsMap(includeNewVehicles, includeAllAccessories, filterStockWithDealerPolicies, onlyMotorCycles);
         }
-        public List<model.Transport> GetStockFilteredDTO(FiltersDTO filter, bool filterStockWithDealerPolicies = false, bool separatesVehiclesFromVic = false, List<PresetParameters> financialParams = null, bool includeAccessories = false, bool onlyMotorCycles = false, bool applyScarcicty = false, VehiclesType? vehiclesType = null, OrderExtendedType orderExtended = default(OrderExtendedType))
+        public List<model.Transport> GetStockFilteredDTO(FiltersDTO filter, bool filterStockWithDealerPolicies = false, bool separatesVehiclesFromVic = false, List<PresetParameters> financialParams = null, bool includeAccessories = false, bool onlyMotorCycles = false, bool applyScarcicty = false, VehiclesType? vehiclesType = null, OrderExtendedType orderExtended = OrderExtendedType.None)
         {
             // When a type is given, only one source is queried. When it is null, both are queried
             // and merged.
