@@ -129,9 +129,7 @@ namespace ZalraDor.Utility.util
       {
         if (models != null && models.Count > 0)
         {
-          var TransportsFilterFromAlgorithm = TransportsOnlyFiltered.Where(x => true);
-          TransportsFilterFromAlgorithm = TransportsFilterFromAlgorithm.Where(w => models.Any(a => a.Item1?.ToLower() == w.Brand?.ToLower() && a.Item2?.ToLower() == w.Model?.ToLower()));
-          AllTransports = AllTransports.Union(TransportsFilterFromAlgorithm);
+          AllTransports = AllTransports.Union(TransportsOnlyFiltered.Where(w => models.Any(a => a.Item1?.ToLower() == w.Brand?.ToLower() && a.Item2?.ToLower() == w.Model?.ToLower())));
         }
       }
 
@@ -242,7 +240,7 @@ namespace ZalraDor.Utility.util
       if (Transports == null)
       {
         return null;
-      };
+      }
       // MacroUsageCode values must match these literals exactly, including case and the space in
       // "km 0".
       return new TransportStatsViewModel
@@ -305,7 +303,7 @@ namespace ZalraDor.Utility.util
       }
       // If Transport has no property with this name, _TypeOfModel is null and the next lines
       // throw.
-      var _TypeOfModel = typeof(Transport)?.GetProperty(MemberName)?.PropertyType;
+      var _TypeOfModel = typeof(Transport).GetProperty(MemberName)?.PropertyType;
       _TypeOfModel = Nullable.GetUnderlyingType(_TypeOfModel) ?? _TypeOfModel;
       _type = _TypeOfModel.FullName;
       _assembly = _TypeOfModel.Assembly.FullName;
@@ -314,7 +312,7 @@ namespace ZalraDor.Utility.util
     public InfoMember(string name)
     {
       MemberName = name;
-      var _TypeOfModel = typeof(Transport)?.GetProperty(MemberName)?.PropertyType;
+      var _TypeOfModel = typeof(Transport).GetProperty(MemberName)?.PropertyType;
       _TypeOfModel = Nullable.GetUnderlyingType(_TypeOfModel) ?? _TypeOfModel;
       _type = _TypeOfModel.FullName;
       _assembly = _TypeOfModel.Assembly.FullName;
